@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Carries no state or behaviour of its own.
+/// </summary>
+public class UI : MonoBehaviour
+{
+	public UI()
+	{
+	}
+}

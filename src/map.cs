@@ -1,0 +1,7 @@
+/// <summary>
+/// This class has no members, so attaching it adds no behaviour.
+/// </summary>
+[System.Serializable]
+public class map : UnityEngine.MonoBehaviour
+{
+}
