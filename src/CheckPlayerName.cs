@@ -25,4 +25,21 @@ public partial class CheckPlayerName : MonoBehaviour
 			this.CheckString();
 		}
 	}
+
+	/// <summary>
+	/// Keeps the letters (of any alphabet), digits and spaces of the typed name, and hands the result
+	/// back to enterYourName.UserName.
+	/// </summary>
+	private void CheckString()
+	{
+		for (this.i = 0; this.i < this.StrText1.Length; this.i++)
+		{
+			this.StrText2 = this.StrText1.Substring(this.i, 1);
+			if (Char.IsLetterOrDigit(this.StrText1[this.i]) || this.StrText2 == " ")
+			{
+				this.finalString += this.StrText2;
+			}
+		}
+		enterYourName.UserName = this.finalString;
+	}
 }

@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using Boo.Lang.Runtime;
 using UnityScript.Lang;
+using Array = System.Array;
 
 [Serializable]
 public class levelAttributes : MonoBehaviour
@@ -192,6 +193,7 @@ public class levelAttributes : MonoBehaviour
 		// coins holds the run total, not just this level's pickups.
 		levelAttributes.coins = levelAttributes.TransferCoins;
 		levelAttributes.score = 0;
+		levelAttributes.additionalScore = 0;
 		levelAttributes.VolMusic = PlayerPrefs.GetInt("VolMusic");
 		levelAttributes.VolSound = PlayerPrefs.GetInt("VolSound");
 		// Pools are gathered by tag from objects already in the scene. A tag with no objects gives

@@ -9,6 +9,11 @@ public class scoreMastery : MonoBehaviour
 
 	public void Update()
 	{
-
+		// Once: when the run's score reaches DisplayMastery, the animation spawns here.
+		if (CheckScore && levelAttributes.score + levelAttributes.TransferScore >= DisplayMastery)
+		{
+			Instantiate(ReachedAnimation, transform.position, Quaternion.Euler(0, 0, 0));
+			CheckScore = false;
+		}
 	}
 }

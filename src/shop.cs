@@ -124,6 +124,7 @@ public class shop : MonoBehaviour
 		}
 		if (shop.Booster1)
 		{
+			levelAttributes.additionalScore += 600;
 		}
 		if (shop.Booster2)
 		{
