@@ -1,0 +1,30 @@
+using UnityEngine;
+using Xunit;
+
+public class LevelTests
+{
+	[Fact]
+	public void DeerRunsTheLevelAndTheExitCarriesTheScore()
+	{
+		Host.Reset("Level_01");
+		GameObject deer = Program.BuildLevel();
+		Host.Run(3f);
+		float x = deer.transform.position.x;
+		Assert.InRange(x, 15f, 30f);
+		Assert.InRange(levelAttributes.score, x - 1, x + 1);
+		GameObject spawned = GameObject.Find("Easy(Clone)");
+		Assert.Equal(new Vector3(20f, 0f, 0f), spawned.transform.position);
+		Assert.Equal("Untagged", spawned.tag);
+		float speed = Time.timeScale;
+		while (deer.transform.position.x < 70f) Host.Frame();
+		Assert.True(GameObject.Find("Start") == null);
+		Assert.NotNull(GameObject.Find("Background(Clone)"));
+
+		while (Application.loadedLevelName == "Level_01" && Time.time < 100f) Host.Frame();
+		Assert.Equal("loading", Application.loadedLevelName);
+		Assert.Equal("Level_02", PlayerPrefs.GetString("levelToLoad"));
+		Assert.Equal(levelAttributes.score, PlayerPrefs.GetInt("TransferScore"));
+		Assert.InRange(levelAttributes.score, 400, 420);
+		Assert.True(Time.timeScale > speed);
+	}
+}
