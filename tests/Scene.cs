@@ -8,9 +8,11 @@ using Xunit;
 /// <summary>Builds objects the way a scene holds them: fields are set before Awake.</summary>
 static class Scene
 {
-	public static GameObject Make(string name, float x = 0f, float y = 0f, float size = 1f)
+	/// <summary>An object in the scene, or a part of the prefab or object given as parent.</summary>
+	public static GameObject Make(string name, float x = 0f, float y = 0f, float size = 1f, GameObject parent = null)
 	{
 		var go = new GameObject(name);
+		if (parent != null) go.transform.parent = parent.transform;
 		go.transform.position = new Vector3(x, y, 0f);
 		go.transform.localScale = new Vector3(size, size, size);
 		return go;
@@ -27,17 +29,17 @@ static class Scene
 	}
 
 	/// <summary>An object that can be clicked: a collider box and a renderer.</summary>
-	public static GameObject Clickable(string name, float x, float y)
+	public static GameObject Clickable(string name, float x, float y, GameObject parent = null)
 	{
-		GameObject go = Make(name, x, y, 10f);
+		GameObject go = Make(name, x, y, 10f, parent);
 		go.Add<Collider>();
 		go.Add<Renderer>();
 		return go;
 	}
 
-	public static GameObject Label(string name)
+	public static GameObject Label(string name, GameObject parent = null)
 	{
-		GameObject go = Make(name);
+		GameObject go = Make(name, 0f, 0f, 1f, parent);
 		go.Add<TextMesh>();
 		return go;
 	}
