@@ -8,10 +8,13 @@ public class LevelTests
 	{
 		Host.Reset("Level_01");
 		GameObject deer = Program.BuildLevel();
+		GameObject shown = Scene.Label("Score");
+		shown.Add<DisplayLevelScore>();
 		Host.Run(3f);
 		float x = deer.transform.position.x;
 		Assert.InRange(x, 15f, 30f);
 		Assert.InRange(levelAttributes.score, x - 1, x + 1);
+		Assert.Equal(levelAttributes.score.ToString(), shown.Text());
 		GameObject spawned = GameObject.Find("Easy(Clone)");
 		Assert.Equal(new Vector3(20f, 0f, 0f), spawned.transform.position);
 		Assert.Equal("Untagged", spawned.tag);

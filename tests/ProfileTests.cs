@@ -58,4 +58,15 @@ public class ProfileTests
 		Scene.ClickOn(sound);
 		Assert.Equal(0, PlayerPrefs.GetInt("VolSound"));
 	}
+
+	[Fact]
+	public void TestCoinsButtonSetsTheCoins()
+	{
+		Host.Reset("Menu_Main");
+		PlayerPrefs.SetInt("Coins", 30);
+		GameObject add = Scene.Clickable("AddCoins", 0, 0);
+		add.Add<fake_add_coins>();
+		Scene.ClickOn(add);
+		Assert.Equal(100000, PlayerPrefs.GetInt("Coins"));
+	}
 }

@@ -80,4 +80,21 @@ public class ShopTests
 		Assert.Equal(new Vector2(0f, 0f), GameObject.Find("Booster2").Offset());
 		Assert.Equal(new Vector2(0f, -0.5f), GameObject.Find("Booster3").Offset());
 	}
+
+	[Fact]
+	public void LaterLevelsKeepBoostersTwoAndThree()
+	{
+		Host.Reset("Level_02");
+		PlayerPrefs.SetInt("booster2", 1);
+		PlayerPrefs.SetInt("booster3", 1);
+		PlayerPrefs.SetInt("Upgrade4", 2);
+		levelAttributes.ScoreMultiplier = 1f;
+		Scene.Make("Boosters").Add<transferBoosters>();
+		Host.Run(0.9f);
+		Assert.Equal(1f, levelAttributes.ScoreMultiplier);
+		Host.Run(0.2f);
+		Assert.Equal(1.2f, levelAttributes.ScoreMultiplier, 3);
+		Assert.Equal(1.15f, Time.timeScale);
+		Assert.Equal(1.15f, module.MaxTimeScale);
+	}
 }
