@@ -28,7 +28,7 @@ public static class Program
 		// One template of each pool, kept off the track, and the door modules the level moves into place.
 		foreach (string tag in new[] { "EasyModule", "SimpleModule", "HardModule", "AirModule", "AirStartModule", "AirEndModule" })
 		{
-			Module(tag.Replace("Module", string.Empty), -100f).tag = tag;
+			Module(tag.Replace("Module", string.Empty), -100f).gameObject.tag = tag;
 		}
 		GameObject background = Box("Background", 0f, -200f, 0f);
 		background.tag = "BGModule";

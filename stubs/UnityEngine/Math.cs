@@ -11,11 +11,6 @@ namespace UnityEngine
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
-		public static bool operator ==(Vector2 a, Vector2 b) { return a.x == b.x && a.y == b.y; }
-		public static bool operator !=(Vector2 a, Vector2 b) { return !(a == b); }
-		public override bool Equals(object other) { return other is Vector2 v && this == v; }
-		public override int GetHashCode() { return HashCode.Combine(x, y); }
-		public override string ToString() { return "(" + x + ", " + y + ")"; }
 	}
 
 	public struct Vector3
@@ -32,7 +27,6 @@ namespace UnityEngine
 		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
 		public override bool Equals(object other) { return other is Vector3 v && x == v.x && y == v.y && z == v.z; }
 		public override int GetHashCode() { return HashCode.Combine(x, y, z); }
-		public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
 
 		public static float Distance(Vector3 a, Vector3 b)
 		{
@@ -118,8 +112,6 @@ namespace UnityEngine
 	{
 		private static readonly System.Random source = new System.Random();
 
-		// The upper bound is excluded for integers, as in Unity.
-		public static int Range(int min, int max) { return max <= min ? min : source.Next(min, max); }
-		public static float Range(float min, float max) { return min + (float)source.NextDouble() * (max - min); }
-	}
+		// The upper bound is excluded, as in Unity.
+		public static int Range(int min, int max) { return max <= min ? min : source.Next(min, max); }	}
 }

@@ -66,8 +66,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		private bool active = true;
 
-		public GameObject() : this("New Game Object") { }
-
 		// A new object joins the scene.
 		public GameObject(string name)
 		{
@@ -169,7 +167,6 @@ namespace UnityEngine
 		public Animation animation { get { return gameObject.animation; } }
 		public AudioSource audio { get { return gameObject.audio; } }
 		public Camera camera { get { return gameObject.camera; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }

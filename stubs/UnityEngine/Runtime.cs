@@ -47,9 +47,9 @@ namespace UnityEngine
 		public static void DeleteAll() { values.Clear(); }
 	}
 
-	public enum KeyCode { E, Escape }
+	public enum KeyCode { Escape }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary }
 
 	public struct Touch
 	{

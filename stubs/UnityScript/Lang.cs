@@ -12,7 +12,7 @@ namespace UnityScript.Lang
 
 		public Array(params object[] items) { this.items = new List<object>(items); }
 
-		public object this[int index] { get { return items[index]; } set { items[index] = value; } }
+		public object this[int index] { get { return items[index]; } }
 
 		public void Add(object value) { items.Add(value); }
 
