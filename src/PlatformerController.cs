@@ -3,7 +3,7 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// Runs the deer forward along x. shop eases direction to 0 to stop it and back to 1 to let it run on.
+/// Runs the deer forward along x until the level's exit. shop eases direction to 0 to stop it and back to 1 to let it run on.
 /// </summary>
 [Serializable]
 public class PlatformerController : MonoBehaviour
@@ -27,6 +27,11 @@ public class PlatformerController : MonoBehaviour
 
 	public virtual void Update()
 	{
+		// The deer stops at the level's exit.
+		if (levelAttributes.reachedEnd || levelAttributes.levelFinished)
+		{
+			return;
+		}
 		Vector3 position = this.transform.position;
 		position.x = position.x + this.speed * PlatformerController.direction * Time.deltaTime;
 		this.transform.position = position;

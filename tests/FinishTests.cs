@@ -54,7 +54,7 @@ public class FinishTests
 		Assert.Equal(total.ToString(), GameObject.Find("Best").Text());
 
 		Host.Run(2f);
-		Assert.Equal((levelAttributes.score + 1020).ToString(), GameObject.Find("Total").Text());
+		Assert.Equal(total.ToString(), GameObject.Find("Total").Text());
 		Assert.Single(GameObject.FindGameObjectsWithTag("Effect"));
 		Host.Press("Jump");
 		Host.Frame();

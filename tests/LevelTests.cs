@@ -27,7 +27,30 @@ public class LevelTests
 		Assert.Equal("loading", Application.loadedLevelName);
 		Assert.Equal("Level_02", PlayerPrefs.GetString("levelToLoad"));
 		Assert.Equal(levelAttributes.score, PlayerPrefs.GetInt("TransferScore"));
-		Assert.InRange(levelAttributes.score, 400, 420);
+		Assert.InRange(levelAttributes.score, 397, 399);
 		Assert.True(Time.timeScale > speed);
+	}
+
+	[Fact]
+	public void ExitNamesTheNextLevelAndUpgradeSixRaisesTheScore()
+	{
+		Host.Reset("Level_09");
+		PlayerPrefs.SetInt("Upgrade6", 3);
+		PlayerPrefs.SetInt("TransferScore", 1000);
+		GameObject deer = Scene.Make("Character");
+		deer.tag = "Player";
+		deer.Add<Collider>();
+		deer.Add<Rigidbody>();
+		deer.Add<PlatformerController>();
+		Scene.Make("SpawnPoint");
+		GameObject exit = Scene.Make("Exit", 30f, 0f, 4f);
+		exit.Add<Collider>();
+		exit.Add<levelAttributes>();
+		Host.Run(2f);
+		Assert.InRange(levelAttributes.score, deer.transform.position.x * 1.1f - 1, deer.transform.position.x * 1.1f + 1);
+		while (Application.loadedLevelName == "Level_09" && Time.time < 20f) Host.Frame();
+		Assert.Equal("Level_10", PlayerPrefs.GetString("levelToLoad"));
+		Assert.Equal(levelAttributes.score + 1000, PlayerPrefs.GetInt("TransferScore"));
+		Assert.InRange(levelAttributes.score, 30, 32);
 	}
 }
