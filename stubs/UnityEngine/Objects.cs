@@ -54,7 +54,7 @@ namespace UnityEngine
 			}
 			copy.transform.position = position;
 			copy.Wake();
-			return map.ContainsKey(original) ? map[original] : copy;
+			return map[original];
 		}
 	}
 
