@@ -32,8 +32,9 @@ public class HazardTests
 		Deer(3);
 		GameObject fx = Host.Prefab("Fx");
 		fx.tag = "Effect";
-		Scene.Make("Spikes").Add<Collider>();
-		GameObject.Find("Spikes").Add<spikes>(s => s.fx = fx);
+		GameObject spiked = Scene.Make("Spikes");
+		spiked.Add<Collider>();
+		spiked.Add<spikes>(s => s.fx = fx);
 		GameObject platform = Platform(20f);
 
 		Host.Run(0.5f);

@@ -29,8 +29,9 @@ public class SceneryTests
 		GameObject shown = Scene.Make("Shown", 0, 0, 1, ground), hidden = Scene.Make("Hidden", 0, 5, 1, raised);
 		shown.Add<toggle_object>();
 		hidden.Add<toggle_object>();
-		Scene.Make("End", 30, 0, 4).Add<Collider>();
-		GameObject.Find("End").Add<SetCompleteTutorial>();
+		GameObject end = Scene.Make("End", 30, 0, 4);
+		end.Add<Collider>();
+		end.Add<SetCompleteTutorial>();
 		Host.Run(1f);
 		Assert.False(mesh.renderer.enabled);
 		Assert.True(shown.activeSelf);

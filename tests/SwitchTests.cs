@@ -25,9 +25,9 @@ public class SwitchTests
 		Host.Reset("Level_01");
 		GameObject deer = Deer(10), lever = Scene.Make("Lever", 0, -50), first = Door("Door1"), second = Door("Door2"), third = Door("Door3");
 		lever.Clip("switch_animation", 0.5f);
-		GameObject lever2 = Scene.Make("Switch", 0, 0, 2);
-		lever2.Add<Collider>();
-		lever2.Add<@switch>(s => { s.targetObject = first; s.targetObject2 = second; s.targetObject5 = third; s.switchObject = lever; });
+		GameObject button = Scene.Make("Switch", 0, 0, 2);
+		button.Add<Collider>();
+		button.Add<@switch>(s => { s.targetObject = first; s.targetObject2 = second; s.targetObject5 = third; s.switchObject = lever; });
 		Host.Press("e");
 		Host.Frame();
 		Assert.False(first.animation.IsPlaying("open"));
