@@ -11,10 +11,7 @@ public class FinishTests
 		PlayerPrefs.SetInt("Coins", 100);
 		PlayerPrefs.SetInt("HighScore", highScore);
 		PlayerPrefs.SetInt("PlayCount", playCount);
-		GameObject deer = Scene.Make("Character");
-		deer.tag = "Player";
-		deer.Add<Collider>();
-		deer.Add<Rigidbody>();
+		GameObject deer = Scene.Deer();
 		deer.Add<PlatformerController>();
 		Scene.Make("SpawnPoint");
 		GameObject mastery = Host.Prefab("Mastery");

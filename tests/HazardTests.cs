@@ -5,10 +5,7 @@ public class HazardTests
 {
 	static GameObject Deer(int health)
 	{
-		GameObject deer = Scene.Make("Character");
-		deer.tag = "Player";
-		deer.Add<Collider>();
-		deer.Add<Rigidbody>();
+		GameObject deer = Scene.Deer();
 		deer.Add<PlatformerController>(c => c.speed = 0f);
 		deer.Add<Player>(p => p.StartHealth = health);
 		return deer;

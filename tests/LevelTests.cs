@@ -37,10 +37,7 @@ public class LevelTests
 		Host.Reset("Level_09");
 		PlayerPrefs.SetInt("Upgrade6", 3);
 		PlayerPrefs.SetInt("TransferScore", 1000);
-		GameObject deer = Scene.Make("Character");
-		deer.tag = "Player";
-		deer.Add<Collider>();
-		deer.Add<Rigidbody>();
+		GameObject deer = Scene.Deer();
 		deer.Add<PlatformerController>();
 		Scene.Make("SpawnPoint");
 		GameObject exit = Scene.Make("Exit", 30f, 0f, 4f);

@@ -28,6 +28,16 @@ static class Scene
 		return c;
 	}
 
+	/// <summary>The Character, tagged Player, that triggers what it runs into.</summary>
+	public static GameObject Deer(float x = 0f)
+	{
+		GameObject deer = Make("Character", x);
+		deer.tag = "Player";
+		deer.Add<Collider>();
+		deer.Add<Rigidbody>();
+		return deer;
+	}
+
 	/// <summary>An object that can be clicked: a collider box and a renderer.</summary>
 	public static GameObject Clickable(string name, float x, float y, GameObject parent = null)
 	{

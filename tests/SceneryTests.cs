@@ -8,10 +8,7 @@ public class SceneryTests
 	{
 		Host.Reset("Level_Tutorial");
 		levelAttributes.VolSound = 0.5f;
-		GameObject deer = Scene.Make("Character");
-		deer.tag = "Player";
-		deer.Add<Collider>();
-		deer.Add<Rigidbody>();
+		GameObject deer = Scene.Deer();
 		var image = new Texture();
 		GameObject mesh = Scene.Make("TipMesh", 0, -50);
 		mesh.Add<Renderer>();

@@ -10,20 +10,11 @@ public class SwitchTests
 		return door;
 	}
 
-	static GameObject Deer(float x)
-	{
-		GameObject deer = Scene.Make("Character", x);
-		deer.tag = "Player";
-		deer.Add<Collider>();
-		deer.Add<Rigidbody>();
-		return deer;
-	}
-
 	[Fact]
 	public void KeyEInASwitchOpensItsDoorsOneAfterAnother()
 	{
 		Host.Reset("Level_01");
-		GameObject deer = Deer(10), lever = Scene.Make("Lever", 0, -50), first = Door("Door1"), second = Door("Door2"), third = Door("Door3");
+		GameObject deer = Scene.Deer(10), lever = Scene.Make("Lever", 0, -50), first = Door("Door1"), second = Door("Door2"), third = Door("Door3");
 		lever.Clip("switch_animation", 0.5f);
 		GameObject button = Scene.Make("Switch", 0, 0, 2);
 		button.Add<Collider>();
@@ -50,7 +41,7 @@ public class SwitchTests
 	public void TimedSwitchClosesItsDoorsInOrderAfterTheDeerLeavesAndRearms()
 	{
 		Host.Reset("Level_01");
-		GameObject deer = Deer(0), lever = Scene.Make("Lever", 0, -50), first = Door("Door1"), second = Door("Door2");
+		GameObject deer = Scene.Deer(0), lever = Scene.Make("Lever", 0, -50), first = Door("Door1"), second = Door("Door2");
 		lever.Clip("switch_timed_animation", 0.5f);
 		GameObject plate = Scene.Make("Plate", 0, 0, 2);
 		plate.Add<Collider>();
