@@ -146,12 +146,7 @@ namespace UnityEngine
 		// Each pair of live colliders whose boxes overlap, one of them with a Rigidbody: enter, stay, exit.
 		private static void Triggers()
 		{
-			var colliders = new List<Collider>();
-			foreach (GameObject go in objects)
-			{
-				Collider c = go.live ? go.GetComponent<Collider>() : null;
-				if (c != null) colliders.Add(c);
-			}
+			List<Collider> colliders = Colliders();
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < colliders.Count; i++)
 			{
@@ -174,6 +169,18 @@ namespace UnityEngine
 				if (a.gameObject.live) Send(a.gameObject, message, b);
 				if (b.gameObject.live) Send(b.gameObject, message, a);
 			}
+		}
+
+		// The Collider of each live object that has one.
+		internal static List<Collider> Colliders()
+		{
+			var colliders = new List<Collider>();
+			foreach (GameObject go in objects)
+			{
+				Collider c = go.live ? go.GetComponent<Collider>() : null;
+				if (c != null) colliders.Add(c);
+			}
+			return colliders;
 		}
 
 		// The Collider under the mouse gets OnMouseOver each frame, OnMouseDown on a click, and OnMouseExit

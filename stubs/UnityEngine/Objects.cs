@@ -312,10 +312,9 @@ namespace UnityEngine
 		{
 			hitInfo = default(RaycastHit);
 			float nearest = float.MaxValue;
-			foreach (GameObject go in Host.objects.ToArray())
+			foreach (Collider c in Host.Colliders())
 			{
-				Collider c = go.live ? go.GetComponent<Collider>() : null;
-				if (c == null || !c.Contains(ray.origin.x, ray.origin.y)) continue;
+				if (!c.Contains(ray.origin.x, ray.origin.y)) continue;
 				float front = c.transform.position.z - Math.Abs(c.transform.localScale.z) / 2;
 				if (c.transform.position.z + Math.Abs(c.transform.localScale.z) / 2 < ray.origin.z || front >= nearest) continue;
 				nearest = front;
