@@ -76,8 +76,11 @@ public class shop : MonoBehaviour
 		if (this.enterShop)
 		{
 			// Volume is quartered while inside the shop; a stored level of 4 plays at 1.
-			levelAttributes.VolMusic = (float)PlayerPrefs.GetInt("VolMusic") / 4f;
-			levelAttributes.VolSound = (float)PlayerPrefs.GetInt("VolSound") / 4f;
+			if (shop.inShop)
+			{
+				levelAttributes.VolMusic = (float)PlayerPrefs.GetInt("VolMusic") / 4f;
+				levelAttributes.VolSound = (float)PlayerPrefs.GetInt("VolSound") / 4f;
+			}
 			// Reaches 1 after 0.2 s of scaled time. The clamp keeps the Lerp factor at or below 1.
 			shop.animTime += Time.deltaTime * 5f;
 			if (shop.animTime > 1f)

@@ -43,6 +43,8 @@ public class ShopTests
 		Host.Reset("Level_01");
 		PlayerPrefs.SetInt("Coins", 10000);
 		PlayerPrefs.SetInt("b1", 1);
+		PlayerPrefs.SetInt("VolMusic", 4);
+		PlayerPrefs.SetInt("VolSound", 4);
 		booster_tab.ActiveTab = 1;
 		Scene.Make("Strings").Add<UIStrings>();
 		GameObject deer = Program.BuildLevel();
@@ -72,6 +74,7 @@ public class ShopTests
 		Host.Run(1f);
 		Assert.True(deer.transform.position.x > 43f);
 		Assert.True(shop.Booster1 && shop.Booster2 && !shop.Booster3);
+		Assert.Equal((4f, 4f), (levelAttributes.VolMusic, levelAttributes.VolSound));
 		Assert.Equal(0, PlayerPrefs.GetInt("b1") + PlayerPrefs.GetInt("b2"));
 		Assert.Equal(1.2f, levelAttributes.ScoreMultiplier, 3);
 		Assert.InRange(levelAttributes.score, deer.transform.position.x * 1.2f + 599, deer.transform.position.x * 1.2f + 601);
