@@ -113,5 +113,6 @@ namespace UnityEngine
 		private static readonly System.Random source = new System.Random();
 
 		// The upper bound is excluded, as in Unity.
-		public static int Range(int min, int max) { return max <= min ? min : source.Next(min, max); }	}
+		public static int Range(int min, int max) { return max <= min ? min : source.Next(min, max); }
+	}
 }
