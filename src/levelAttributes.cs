@@ -156,10 +156,10 @@ public class levelAttributes : MonoBehaviour
 		this.Character = GameObject.Find("Character");
 		this.ReadyToRestart = false;
 		levelAttributes.Paused = false;
-		if (PlayerPrefs.GetInt("Upgrade4") < 1)
+		if (PlayerPrefs.GetInt("Upgrade4") > 1)
 		{
 			this.SpeedMultiplier = 0.9f;
-			if (PlayerPrefs.GetInt("Upgrade4") < 2)
+			if (PlayerPrefs.GetInt("Upgrade4") > 2)
 			{
 				this.SpeedMultiplier = 0.85f;
 			}
@@ -306,11 +306,11 @@ public class levelAttributes : MonoBehaviour
 			// Upgrade5 at 2 adds 200 to the score at the exit, and at 3 adds 500.
 			if (PlayerPrefs.GetInt("Upgrade5") == 2)
 			{
-				levelAttributes.score += 200;
+				levelAttributes.additionalScore += 200;
 			}
 			if (PlayerPrefs.GetInt("Upgrade5") == 3)
 			{
-				levelAttributes.score += 500;
+				levelAttributes.additionalScore += 500;
 			}
 			// This wait uses scaled time, so at a time scale of 0.95 it takes about 1.26 real
 			// seconds.
@@ -326,7 +326,7 @@ public class levelAttributes : MonoBehaviour
 				NextLevel = RuntimeServices.op_Addition("0", NextLevel);
 			}
 			NextLevel = RuntimeServices.op_Addition("Level_", NextLevel);
-			PlayerPrefs.SetInt("Coins", (PlayerPrefs.GetInt("Coins") + levelAttributes.coins));
+			PlayerPrefs.SetInt("Coins", (PlayerPrefs.GetInt("Coins") + levelAttributes.coins - levelAttributes.TransferCoins));
 			// Carries the run score and coin count into the next level's Start.
 			PlayerPrefs.SetInt("TransferScore", levelAttributes.score + levelAttributes.TransferScore);
 			PlayerPrefs.SetInt("TransferCoins", levelAttributes.coins);
@@ -354,7 +354,7 @@ public class levelAttributes : MonoBehaviour
 		Time.timeScale = 1f;
 		this.FinishScreen = true;
 		levelAttributes.levelFinished = true;
-		PlayerPrefs.SetInt("Coins", (PlayerPrefs.GetInt("Coins") + levelAttributes.coins));
+		PlayerPrefs.SetInt("Coins", (PlayerPrefs.GetInt("Coins") + levelAttributes.coins - levelAttributes.TransferCoins));
 		// The run total is this level's score plus the coin count plus score carried from earlier
 		// levels. HighScore is only ever raised.
 		PlayerPrefs.SetInt("CurrentScore", levelAttributes.score + levelAttributes.coins + levelAttributes.TransferScore);

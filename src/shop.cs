@@ -109,7 +109,11 @@ public class shop : MonoBehaviour
 		// Restores full volume on leaving the shop.
 		levelAttributes.VolMusic = (float)PlayerPrefs.GetInt("VolMusic");
 		levelAttributes.VolSound = (float)PlayerPrefs.GetInt("VolSound");
-		// Each stored booster spends one unit every time the shop is left.
+		// Each stored booster spends one unit every time the shop is left, and only what this exit
+		// spends is applied.
+		shop.Booster1 = false;
+		shop.Booster2 = false;
+		shop.Booster3 = false;
 		if (PlayerPrefs.GetInt("b1", 0) > 0)
 		{
 			shop.Booster1 = true;

@@ -42,7 +42,7 @@ public class FinishTests
 		int total = levelAttributes.score + 20 + 1000;
 		Assert.Equal(total, PlayerPrefs.GetInt("CurrentScore"));
 		Assert.Equal(total, PlayerPrefs.GetInt("HighScore"));
-		Assert.Equal(120, PlayerPrefs.GetInt("Coins"));
+		Assert.Equal(100, PlayerPrefs.GetInt("Coins"));
 		Assert.Equal(0, PlayerPrefs.GetInt("TransferScore", -1));
 		Host.Run(0.5f);
 		Assert.InRange(int.Parse(GameObject.Find("Total").Text()), 1, total - 1);

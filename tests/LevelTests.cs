@@ -32,11 +32,15 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void ExitNamesTheNextLevelAndUpgradeSixRaisesTheScore()
+	public void ExitNamesTheNextLevelAddsOnlyItsOwnCoinsAndUpgradesRaiseTheScore()
 	{
 		Host.Reset("Level_09");
 		PlayerPrefs.SetInt("Upgrade6", 3);
+		PlayerPrefs.SetInt("Upgrade5", 2);
 		PlayerPrefs.SetInt("TransferScore", 1000);
+		// Coins of earlier levels, already added to Coins at their exits.
+		PlayerPrefs.SetInt("TransferCoins", 20);
+		PlayerPrefs.SetInt("Coins", 100);
 		GameObject deer = Scene.Deer();
 		deer.Add<PlatformerController>();
 		Scene.Make("SpawnPoint");
@@ -48,6 +52,7 @@ public class LevelTests
 		while (Application.loadedLevelName == "Level_09" && Time.time < 20f) Host.Frame();
 		Assert.Equal("Level_10", PlayerPrefs.GetString("levelToLoad"));
 		Assert.Equal(levelAttributes.score + 1000, PlayerPrefs.GetInt("TransferScore"));
-		Assert.InRange(levelAttributes.score, 30, 32);
+		Assert.InRange(levelAttributes.score, 230, 232);
+		Assert.Equal((100, 20), (PlayerPrefs.GetInt("Coins"), PlayerPrefs.GetInt("TransferCoins")));
 	}
 }

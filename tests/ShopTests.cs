@@ -51,6 +51,9 @@ public class ShopTests
 		GameObject stand = Scene.Make("Shop", 40f, 0f, 4f);
 		stand.Add<Collider>();
 		stand.Add<shop>(s => { s.ShopScreen = ShopScreen(); s.DisplayBoosters = ActiveBoosters(); });
+		GameObject gate = Scene.Make("Gate", 70f, 0f, 4f);
+		gate.Add<Collider>();
+		gate.Add<shop>(s => s.showScreen = false);
 
 		Host.Run(5.5f);
 		Assert.Equal(0f, PlatformerController.direction, 3);
@@ -82,6 +85,11 @@ public class ShopTests
 		Assert.Equal(new Vector2(0f, 0f), GameObject.Find("Booster1").Offset());
 		Assert.Equal(new Vector2(0f, 0f), GameObject.Find("Booster2").Offset());
 		Assert.Equal(new Vector2(0f, -0.5f), GameObject.Find("Booster3").Offset());
+
+		// A later exit, with no booster left to spend, applies none again.
+		while (deer.transform.position.x < 75f) Host.Frame();
+		Assert.Equal(1.2f, levelAttributes.ScoreMultiplier, 3);
+		Assert.InRange(levelAttributes.score, deer.transform.position.x * 1.2f + 599, deer.transform.position.x * 1.2f + 601);
 	}
 
 	[Fact]
