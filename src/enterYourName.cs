@@ -26,7 +26,7 @@ public class enterYourName : MonoBehaviour
 		}
 		else if (ChangePlayer)
 			UserName = PlayerPrefs.GetString("UserName");
-		else if ((object)PlayerPrefs.GetInt("PlayerID") != null)
+		else if (PlayerPrefs.GetInt("PlayerID", 0) != 0)
 			Application.LoadLevel("Menu_Main");
 		else
 			Application.LoadLevel("Menu_Register");

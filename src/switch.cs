@@ -42,16 +42,22 @@ public class @switch : MonoBehaviour
 	}
 
 	/// <summary>
-	/// This takes no parameter, so any collider entering sets inTrigger, not only the player.
+	/// Only the player entering or leaving sets inTrigger.
 	/// </summary>
-	public virtual void OnTriggerEnter()
+	public virtual void OnTriggerEnter(Collider hit)
 	{
-		this.inTrigger = true;
+		if (hit.gameObject.tag == "Player")
+		{
+			this.inTrigger = true;
+		}
 	}
 
-	public virtual void OnTriggerExit()
+	public virtual void OnTriggerExit(Collider hit)
 	{
-		this.inTrigger = false;
+		if (hit.gameObject.tag == "Player")
+		{
+			this.inTrigger = false;
+		}
 	}
 
 	public virtual void Update()
