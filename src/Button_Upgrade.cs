@@ -60,7 +60,7 @@ public class Button_Upgrade : UnityEngine.MonoBehaviour
 		{
 			renderer.material.mainTextureOffset = new UnityEngine.Vector2(0.125f, 1);
 		}
-		if ((UnityEngine.Animation) this.GetComponent(typeof(UnityEngine.Animation)) != null)
+		if (this.GetComponent(typeof(UnityEngine.Animation)) != null)
 		{
 			this.animation.Play("over");
 		}
@@ -72,7 +72,7 @@ public class Button_Upgrade : UnityEngine.MonoBehaviour
 		{
 			renderer.material.mainTextureOffset = new UnityEngine.Vector2(0, 1);
 		}
-		if ((UnityEngine.Animation) this.GetComponent(typeof(UnityEngine.Animation)) != null)
+		if (this.GetComponent(typeof(UnityEngine.Animation)) != null)
 		{
 			this.animation.Play("out");
 		}

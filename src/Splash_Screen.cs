@@ -54,7 +54,7 @@ public class Splash_Screen : MonoBehaviour
 	public void OnGUI()
 	{
 		GUIStyle gUIStyle = this.MenuSkin.GetStyle("EmptyStyle");
-		Rect rect = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+		Rect rect = new Rect(0f, 0f, Screen.width, Screen.height);
 		// A full-screen window draws the overlay, and a full-screen button lets a tap skip
 		// straight to LoadMenu.
 		rect = GUI.Window(0, rect, delegate
@@ -73,7 +73,7 @@ public class Splash_Screen : MonoBehaviour
 		if (this.alphaFadeValue > 0f)
 		{
 			// Drawn 2 pixels past each edge.
-			GUI.DrawTexture(new Rect(-2f, -2f, (float)(Screen.width + 4), (float)(Screen.height + 4)), this.blackTexture);
+			GUI.DrawTexture(new Rect(-2f, -2f, Screen.width + 4, Screen.height + 4), this.blackTexture);
 		}
 	}
 

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using Boo.Lang.Runtime;
 using UnityScript.Lang;
-using Array = System.Array;
 
 [Serializable]
 public class levelAttributes : MonoBehaviour
@@ -210,7 +209,7 @@ public class levelAttributes : MonoBehaviour
 		module.airLevelCount = this.defaultCountAir;
 		module.step = this.CountStep;
 		this.ZeroPoint = GameObject.Find("SpawnPoint");
-		this.controlScore = (int)Mathf.Round((float)this.ZeroPoint.transform.position.x);
+		this.controlScore = (int)Mathf.Round(this.ZeroPoint.transform.position.x);
 		// Upgrade6 at 2 gives 5% more distance score and at 3 gives 10%. Any other value keeps 1.
 		if (PlayerPrefs.GetInt("Upgrade6") == 2)
 		{
@@ -227,12 +226,12 @@ public class levelAttributes : MonoBehaviour
 		// controlScore holds the last score written, so score only rises and moving backwards
 		// leaves it unchanged. Example: 40 units past the spawn point at 1.05 with no bonus gives
 		// 42.
-		if ((((float)this.Character.transform.position.x - (float)this.ZeroPoint.transform.position.x) * levelAttributes.ScoreMultiplier + (float)levelAttributes.additionalScore > (float)this.controlScore))
+		if (((this.Character.transform.position.x - this.ZeroPoint.transform.position.x) * levelAttributes.ScoreMultiplier + levelAttributes.additionalScore > this.controlScore))
 		{
 			// When the distance rounds to 0 or less, the score is set to 0, bonus included.
-			if (Mathf.Round((float)this.Character.transform.position.x - (float)this.ZeroPoint.transform.position.x) > 0)
+			if (Mathf.Round(this.Character.transform.position.x - this.ZeroPoint.transform.position.x) > 0)
 			{
-				levelAttributes.score = Mathf.RoundToInt(((float)this.Character.transform.position.x - (float)this.ZeroPoint.transform.position.x) * levelAttributes.ScoreMultiplier + (float)levelAttributes.additionalScore);
+				levelAttributes.score = Mathf.RoundToInt((this.Character.transform.position.x - this.ZeroPoint.transform.position.x) * levelAttributes.ScoreMultiplier + levelAttributes.additionalScore);
 			}
 			else
 			{
@@ -242,10 +241,10 @@ public class levelAttributes : MonoBehaviour
 		}
 		if (!levelAttributes.levelFinished)
 		{
-			levelAttributes.levelTime = (float)Time.time - (float)levelAttributes.startTime;
+			levelAttributes.levelTime = Time.time - levelAttributes.startTime;
 			// Example: 125 seconds gives 2 minutes and 5 seconds.
-			levelAttributes.minutes = (int)((float)levelAttributes.levelTime / 60);
-			levelAttributes.seconds = (int)((float)levelAttributes.levelTime % 60);
+			levelAttributes.minutes = (int)(levelAttributes.levelTime / 60);
+			levelAttributes.seconds = (int)(levelAttributes.levelTime % 60);
 		}
 		else
 		{
@@ -258,7 +257,7 @@ public class levelAttributes : MonoBehaviour
 		}
 		// Escape is ignored for the first 3.5 seconds after load, after the level finishes, and
 		// while already paused. DoPauseF applies the same guard to requests made through DoPause.
-		if (!levelAttributes.levelFinished && Input.GetKeyDown(KeyCode.Escape) && !levelAttributes.Paused && !((float)Time.timeSinceLevelLoad <= 3.5f))
+		if (!levelAttributes.levelFinished && Input.GetKeyDown(KeyCode.Escape) && !levelAttributes.Paused && !(Time.timeSinceLevelLoad <= 3.5f))
 		{
 			UnityEngine.Object.Instantiate(this.PauseScreen, base.transform.position, Quaternion.Euler(0f, 0f, 0f));
 			levelAttributes.Paused = true;
@@ -278,7 +277,7 @@ public class levelAttributes : MonoBehaviour
 		// The assignment repeats every frame while the count stays on a threshold.
 		if (module.SpawnCount == this.difficulty1)
 		{
-			levelAttributes.SpawnWhat = (RuntimeServices.AddArrays(typeof(GameObject), (Array)GameObject.FindGameObjectsWithTag("SimpleModule"), (Array)GameObject.FindGameObjectsWithTag("EasyModule")) as GameObject[]);
+			levelAttributes.SpawnWhat = (RuntimeServices.AddArrays(typeof(GameObject), GameObject.FindGameObjectsWithTag("SimpleModule"), GameObject.FindGameObjectsWithTag("EasyModule")) as GameObject[]);
 		}
 		if (module.SpawnCount == this.difficulty2)
 		{
@@ -286,7 +285,7 @@ public class levelAttributes : MonoBehaviour
 		}
 		if (module.SpawnCount == this.difficulty3)
 		{
-			levelAttributes.SpawnWhat = (RuntimeServices.AddArrays(typeof(GameObject), (Array)GameObject.FindGameObjectsWithTag("HardModule"), (Array)GameObject.FindGameObjectsWithTag("SimpleModule")) as GameObject[]);
+			levelAttributes.SpawnWhat = (RuntimeServices.AddArrays(typeof(GameObject), GameObject.FindGameObjectsWithTag("HardModule"), GameObject.FindGameObjectsWithTag("SimpleModule")) as GameObject[]);
 		}
 		if (module.SpawnCount == this.difficulty4)
 		{
@@ -314,13 +313,13 @@ public class levelAttributes : MonoBehaviour
 			}
 			// This wait uses scaled time, so at a time scale of 0.95 it takes about 1.26 real
 			// seconds.
-			yield return new WaitForSeconds((float)1.2f);
+			yield return new WaitForSeconds(1.2f);
 			string NextLevel = null;
 			NextLevel = Application.loadedLevelName;
 			// Builds the next scene name: "Level_03" becomes "3", then 4, then "04", then
 			// "Level_04". From 10 upward no zero is added.
 			NextLevel = NextLevel.Replace("Level_", string.Empty);
-			NextLevel = RuntimeServices.op_Addition((object)(UnityBuiltins.parseInt(NextLevel) + 1), string.Empty);
+			NextLevel = RuntimeServices.op_Addition(UnityBuiltins.parseInt(NextLevel) + 1, string.Empty);
 			if ((UnityBuiltins.parseInt(NextLevel) < 10))
 			{
 				NextLevel = RuntimeServices.op_Addition("0", NextLevel);
@@ -345,11 +344,11 @@ public class levelAttributes : MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator FinishLevel()
 	{
-		levelAttributes.VolMusic = (float)levelAttributes.VolMusic / 4;
+		levelAttributes.VolMusic = levelAttributes.VolMusic / 4;
 		module.SpawnCount = 0;
 		module.groundLevelCount = 1;
 		module.airLevelCount = 1;
-		module.DoorModuleNumber = PlayerPrefs.GetInt(RuntimeServices.op_Addition((object)Application.loadedLevelName, "Door"), 101);
+		module.DoorModuleNumber = PlayerPrefs.GetInt(RuntimeServices.op_Addition(Application.loadedLevelName, "Door"), 101);
 		// Resets the time scale so the score screen and the two-second wait run at normal speed.
 		Time.timeScale = 1f;
 		this.FinishScreen = true;
@@ -361,7 +360,7 @@ public class levelAttributes : MonoBehaviour
 		if ((PlayerPrefs.GetInt("HighScore") < levelAttributes.score + levelAttributes.coins + levelAttributes.TransferScore))
 		{
 			PlayerPrefs.SetInt("HighScore", levelAttributes.score + levelAttributes.coins + levelAttributes.TransferScore);
-			PlayerPrefs.SetInt("RandomNum", Mathf.RoundToInt((float)((levelAttributes.score + levelAttributes.coins + levelAttributes.TransferScore - 234) / 3)));
+			PlayerPrefs.SetInt("RandomNum", Mathf.RoundToInt((levelAttributes.score + levelAttributes.coins + levelAttributes.TransferScore - 234) / 3));
 		}
 		// Clears the carried totals so the next run begins at zero.
 		PlayerPrefs.SetInt("TransferScore", 0);
@@ -378,13 +377,13 @@ public class levelAttributes : MonoBehaviour
 		{
 			UnityEngine.Object.Instantiate(this.ScoreScreen, base.transform.position, Quaternion.Euler(0f, 0f, 0f));
 			GameObject ScreenObject = null;
-			ScreenObject = (GameObject.Find("Character") as GameObject);
+			ScreenObject = GameObject.Find("Character");
 			if ((ScreenObject == null))
 			{
 				Debug.Log("shit happens");
 				UnityEngine.Object.Instantiate(this.ScoreScreen, base.transform.position, Quaternion.Euler(0f, 0f, 0f));
 			}
-			yield return new WaitForSeconds((float)2);
+			yield return new WaitForSeconds(2);
 			if ((ScreenObject == null))
 			{
 				UnityEngine.Object.Instantiate(this.ScoreScreen, base.transform.position, Quaternion.Euler(0f, 0f, 0f));
@@ -395,7 +394,7 @@ public class levelAttributes : MonoBehaviour
 
 	public virtual void DoPauseF()
 	{
-		if ((!levelAttributes.levelFinished && !levelAttributes.Paused && !((float)Time.timeSinceLevelLoad <= 3.5f)))
+		if ((!levelAttributes.levelFinished && !levelAttributes.Paused && !(Time.timeSinceLevelLoad <= 3.5f)))
 		{
 			UnityEngine.Object.Instantiate(this.PauseScreen, base.transform.position, Quaternion.Euler(0f, 0f, 0f));
 			levelAttributes.Paused = true;

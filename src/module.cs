@@ -119,14 +119,14 @@ public class module : MonoBehaviour
 			// With g ground and a air counts: 0..g-1 ground, g door, g+1 air start, g+2 air, up to
 			// g+a+1 more air, g+a+2 air end. With g=1 and a=1 that is ground, door, start, air,
 			// end.
-			if (module.SpawnCount < (float)module.groundLevelCount)
+			if (module.SpawnCount < module.groundLevelCount)
 			{
 				module.cameraDistance = 21f;
 				UnityEngine.Object.Instantiate(gameObject, vector, Quaternion.Euler(0f, 0f, 0f));
 			}
 			// Doors are moved into place, not instantiated. After LevelDoorAmmount doors,
 			// Module100 is used instead and the saved number returns to 101.
-			if (module.SpawnCount == (float)module.groundLevelCount && (float)module.doorSpawned < levelAttributes.LevelDoorAmmount)
+			if (module.SpawnCount == module.groundLevelCount && module.doorSpawned < levelAttributes.LevelDoorAmmount)
 			{
 				module.doorSpawned++;
 				module.cameraDistance = 21f;
@@ -139,27 +139,27 @@ public class module : MonoBehaviour
 					module.DoorModuleNumber = 101;
 				}
 			}
-			else if (module.SpawnCount == (float)module.groundLevelCount)
+			else if (module.SpawnCount == module.groundLevelCount)
 			{
 				this.DoorModule = GameObject.Find("Module100");
 				this.DoorModule.transform.position = vector + new Vector3(20f, 0f, 0f);
 				PlayerPrefs.SetInt(RuntimeServices.op_Addition(Application.loadedLevelName, "Door"), 101);
 			}
-			if (module.SpawnCount == (float)(module.groundLevelCount + 1))
+			if (module.SpawnCount == module.groundLevelCount + 1)
 			{
 				module.cameraDistance = 24f;
 				UnityEngine.Object.Instantiate(original, vector + new Vector3(20f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f));
 			}
-			if (module.SpawnCount == (float)(module.groundLevelCount + 2))
+			if (module.SpawnCount == module.groundLevelCount + 2)
 			{
 				module.cameraDistance = 22f;
 				UnityEngine.Object.Instantiate(gameObject2, vector + new Vector3(20f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f));
 			}
-			if (module.SpawnCount > (float)(module.groundLevelCount + 2) && module.SpawnCount < (float)(module.groundLevelCount + module.airLevelCount + 2))
+			if (module.SpawnCount > module.groundLevelCount + 2 && module.SpawnCount < module.groundLevelCount + module.airLevelCount + 2)
 			{
 				UnityEngine.Object.Instantiate(gameObject2, vector, Quaternion.Euler(0f, 0f, 0f));
 			}
-			if (module.SpawnCount == (float)(module.groundLevelCount + module.airLevelCount + 2))
+			if (module.SpawnCount == module.groundLevelCount + module.airLevelCount + 2)
 			{
 				UnityEngine.Object.Instantiate(original2, vector, Quaternion.Euler(0f, 0f, 0f));
 				// Speed rises by 0.1 per completed cycle while below the cap.
@@ -171,7 +171,7 @@ public class module : MonoBehaviour
 			module.SpawnCount += 1f;
 			// After the end piece the counter restarts, and both lengths grow by step. A step of 0
 			// keeps the cycle fixed.
-			if (module.SpawnCount > (float)(module.groundLevelCount + module.airLevelCount + 2))
+			if (module.SpawnCount > module.groundLevelCount + module.airLevelCount + 2)
 			{
 				module.SpawnCount = 0f;
 				module.groundLevelCount += module.step;

@@ -59,12 +59,12 @@ public class movingPlatform : MonoBehaviour
             }
             // i reaching 1 marks the end of the running move. The reverse move starts on the next
             // frame, with the animation direction flipped.
-            if ((this.target == "emptyB" && !((float)this.i < 1)))
+            if ((this.target == "emptyB" && !(this.i < 1)))
             {
                 this.target = "targetA";
                 this.AnimatedMesh.animation["MeshAnimation"].speed = 1f;
             }
-            if ((this.target == "emptyA" && !((float)this.i < 1)))
+            if ((this.target == "emptyA" && !(this.i < 1)))
             {
                 this.target = "targetB";
                 this.restarted = false;
@@ -83,8 +83,8 @@ public class movingPlatform : MonoBehaviour
     public virtual IEnumerator MoveObject(Transform thisTransform, Vector3 startPos, Vector3 endPos, float time)
     {
         this.i = 0;
-        float rate = (float)(1 / time);
-        while (!((float)this.i >= 1f) && this.launched)
+        float rate = 1 / time;
+        while (!(this.i >= 1f) && this.launched)
         {
             i += Time.deltaTime * rate;
             // Smoothstep easing: i of 0.25 gives about 0.16 and 0.5 gives 0.5, so the platform
@@ -96,7 +96,7 @@ public class movingPlatform : MonoBehaviour
 
     public virtual IEnumerator Reset()
     {
-        yield return new WaitForSeconds((float)2);
+        yield return new WaitForSeconds(2);
         // Clearing launched stops the running MoveObject loop before Start moves the platform
         // back.
         this.launched = false;

@@ -44,12 +44,12 @@ public class saveNameButton : MonoBehaviour
 		else
 		{
 			CanSave = true;
-			if (PlayerPrefs.GetString("Lang", "en") == "en" && ((TextMesh)gameObject.GetComponent(typeof(TextMesh))) != null)
+			if (PlayerPrefs.GetString("Lang", "en") == "en" && gameObject.GetComponent(typeof(TextMesh)) != null)
 			{
 				((TextMesh)gameObject.GetComponent(typeof(TextMesh))).text = UIStrings.LocStringContainerEn[60];
 				((TextMesh)TitleText.GetComponent(typeof(TextMesh))).text = UIStrings.LocStringContainerEn[59];
 			}
-			if (PlayerPrefs.GetString("Lang") == "ru" && ((TextMesh)gameObject.GetComponent(typeof(TextMesh))) != null)
+			if (PlayerPrefs.GetString("Lang") == "ru" && gameObject.GetComponent(typeof(TextMesh)) != null)
 			{
 				((TextMesh)gameObject.GetComponent(typeof(TextMesh))).text = UIStrings.LocStringContainerRu[60];
 				((TextMesh)TitleText.GetComponent(typeof(TextMesh))).text = UIStrings.LocStringContainerRu[59];

@@ -78,8 +78,8 @@ public class shop : MonoBehaviour
 			// Volume is quartered while inside the shop; a stored level of 4 plays at 1.
 			if (shop.inShop)
 			{
-				levelAttributes.VolMusic = (float)PlayerPrefs.GetInt("VolMusic") / 4f;
-				levelAttributes.VolSound = (float)PlayerPrefs.GetInt("VolSound") / 4f;
+				levelAttributes.VolMusic = PlayerPrefs.GetInt("VolMusic") / 4f;
+				levelAttributes.VolSound = PlayerPrefs.GetInt("VolSound") / 4f;
 			}
 			// Reaches 1 after 0.2 s of scaled time. The clamp keeps the Lerp factor at or below 1.
 			shop.animTime += Time.deltaTime * 5f;
@@ -107,8 +107,8 @@ public class shop : MonoBehaviour
 	{
 		shop.inShop = false;
 		// Restores full volume on leaving the shop.
-		levelAttributes.VolMusic = (float)PlayerPrefs.GetInt("VolMusic");
-		levelAttributes.VolSound = (float)PlayerPrefs.GetInt("VolSound");
+		levelAttributes.VolMusic = PlayerPrefs.GetInt("VolMusic");
+		levelAttributes.VolSound = PlayerPrefs.GetInt("VolSound");
 		// Each stored booster spends one unit every time the shop is left, and only what this exit
 		// spends is applied.
 		shop.Booster1 = false;

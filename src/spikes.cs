@@ -28,7 +28,7 @@ public class spikes : MonoBehaviour
 				return;
 			}
 			// The animation is optional; spikes without one still hurt.
-			if ((UnityEngine.Animation)this.GetComponent(typeof(UnityEngine.Animation)) != null)
+			if (this.GetComponent(typeof(UnityEngine.Animation)) != null)
 			{
 				this.animation.CrossFade("act");
 			}
@@ -44,7 +44,7 @@ public class spikes : MonoBehaviour
 
 	public virtual IEnumerator CoolDown()
 	{
-		yield return new WaitForSeconds((float)2);
+		yield return new WaitForSeconds(2);
 		this.cooldown = false;
 	}
 }
