@@ -37,11 +37,10 @@ public class Button_Apply : MonoBehaviour
 	{
 		if (Enabled)
 		{
-			string tempStr = string.Empty;
 			// currentState holds three two-digit slots: skin, bag and item. The default "010101"
 			// equips number 1 in each slot. At least six characters are needed for the reads
 			// below.
-			tempStr = PlayerPrefs.GetString("currentState", "010101");
+			string tempStr = PlayerPrefs.GetString("currentState", "010101");
 			
 			string t1 = string.Empty + tempStr[0] + tempStr[1];
 			string t2 = string.Empty + tempStr[2] + tempStr[3];

@@ -314,8 +314,7 @@ public class levelAttributes : MonoBehaviour
 			// This wait uses scaled time, so at a time scale of 0.95 it takes about 1.26 real
 			// seconds.
 			yield return new WaitForSeconds(1.2f);
-			string NextLevel = null;
-			NextLevel = Application.loadedLevelName;
+			string NextLevel = Application.loadedLevelName;
 			// Builds the next scene name: "Level_03" becomes "3", then 4, then "04", then
 			// "Level_04". From 10 upward no zero is added.
 			NextLevel = NextLevel.Replace("Level_", string.Empty);
@@ -376,8 +375,7 @@ public class levelAttributes : MonoBehaviour
 		else
 		{
 			UnityEngine.Object.Instantiate(this.ScoreScreen, base.transform.position, Quaternion.Euler(0f, 0f, 0f));
-			GameObject ScreenObject = null;
-			ScreenObject = GameObject.Find("Character");
+			GameObject ScreenObject = GameObject.Find("Character");
 			if ((ScreenObject == null))
 			{
 				Debug.Log("shit happens");

@@ -36,12 +36,11 @@ public class levelSettings : MonoBehaviour
 	
 	void OnMouseDown()
 	{
-		int en = 0;
 		if (timerPassed)
 		{
 			if (Activated)
 			{
-				PlayerPrefs.SetInt(Param, en);
+				PlayerPrefs.SetInt(Param, 0);
 				Activated = false;
 				Line.renderer.enabled = true;
 				renderer.material.mainTextureOffset = new Vector2(0.75f, 0);

@@ -5,9 +5,7 @@ public class loading : UnityEngine.MonoBehaviour
 	{
 		// WaitForSeconds uses scaled time, so a zero time scale would stall the load.
 		UnityEngine.Time.timeScale = 1;
-		string levelToLoad = null;
-
-		levelToLoad = UnityEngine.PlayerPrefs.GetString("levelToLoad");
+		string levelToLoad = UnityEngine.PlayerPrefs.GetString("levelToLoad");
 		// A request for Level_04 opens Level_02 instead.
 		if (levelToLoad == "Level_04")
 		{
