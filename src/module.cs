@@ -97,14 +97,14 @@ public class module : MonoBehaviour
 		// Spawned makes each module spawn its successor only once.
 		if (!this.Spawned && hit.gameObject.tag == "Player")
 		{
-			Vector3 vector = base.transform.position;
-			vector.x = base.transform.position.x + 20f;
-			vector.y = 0f;
-			vector.z = 0f;
-			GameObject gameObject = levelAttributes.SpawnWhat[UnityEngine.Random.Range(0, levelAttributes.SpawnWhat.Length)];
-			GameObject gameObject2 = levelAttributes.SpawnWhatAir[UnityEngine.Random.Range(0, levelAttributes.SpawnWhatAir.Length)];
-			GameObject original = levelAttributes.SpawnWhatAirStart[UnityEngine.Random.Range(0, levelAttributes.SpawnWhatAirStart.Length)];
-			GameObject original2 = levelAttributes.SpawnWhatAirEnd[UnityEngine.Random.Range(0, levelAttributes.SpawnWhatAirEnd.Length)];
+			Vector3 spawnPosition = base.transform.position;
+			spawnPosition.x = base.transform.position.x + 20f;
+			spawnPosition.y = 0f;
+			spawnPosition.z = 0f;
+			GameObject groundModule = levelAttributes.SpawnWhat[UnityEngine.Random.Range(0, levelAttributes.SpawnWhat.Length)];
+			GameObject airModule = levelAttributes.SpawnWhatAir[UnityEngine.Random.Range(0, levelAttributes.SpawnWhatAir.Length)];
+			GameObject airStartModule = levelAttributes.SpawnWhatAirStart[UnityEngine.Random.Range(0, levelAttributes.SpawnWhatAirStart.Length)];
+			GameObject airEndModule = levelAttributes.SpawnWhatAirEnd[UnityEngine.Random.Range(0, levelAttributes.SpawnWhatAirEnd.Length)];
 			this.SpawnThisBG = levelAttributes.SpawnWhatBG[UnityEngine.Random.Range(0, levelAttributes.SpawnWhatBG.Length)];
 			// Doors are scene objects named "Module" plus a number. When that one is missing, the
 			// number saved for this level is used, defaulting to 101.
@@ -122,7 +122,7 @@ public class module : MonoBehaviour
 			if (module.SpawnCount < module.groundLevelCount)
 			{
 				module.cameraDistance = 21f;
-				UnityEngine.Object.Instantiate(gameObject, vector, Quaternion.Euler(0f, 0f, 0f));
+				UnityEngine.Object.Instantiate(groundModule, spawnPosition, Quaternion.Euler(0f, 0f, 0f));
 			}
 			// Doors are moved into place, not instantiated. After LevelDoorAmmount doors,
 			// Module100 is used instead and the saved number returns to 101.
@@ -130,7 +130,7 @@ public class module : MonoBehaviour
 			{
 				module.doorSpawned++;
 				module.cameraDistance = 21f;
-				this.DoorModule.transform.position = vector + new Vector3(20f, 0f, 0f);
+				this.DoorModule.transform.position = spawnPosition + new Vector3(20f, 0f, 0f);
 				PlayerPrefs.SetInt(RuntimeServices.op_Addition(Application.loadedLevelName, "Door"), module.DoorModuleNumber);
 				module.DoorModuleNumber++;
 				// Door numbers cycle through 101..103.
@@ -142,26 +142,26 @@ public class module : MonoBehaviour
 			else if (module.SpawnCount == module.groundLevelCount)
 			{
 				this.DoorModule = GameObject.Find("Module100");
-				this.DoorModule.transform.position = vector + new Vector3(20f, 0f, 0f);
+				this.DoorModule.transform.position = spawnPosition + new Vector3(20f, 0f, 0f);
 				PlayerPrefs.SetInt(RuntimeServices.op_Addition(Application.loadedLevelName, "Door"), 101);
 			}
 			if (module.SpawnCount == module.groundLevelCount + 1)
 			{
 				module.cameraDistance = 24f;
-				UnityEngine.Object.Instantiate(original, vector + new Vector3(20f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f));
+				UnityEngine.Object.Instantiate(airStartModule, spawnPosition + new Vector3(20f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f));
 			}
 			if (module.SpawnCount == module.groundLevelCount + 2)
 			{
 				module.cameraDistance = 22f;
-				UnityEngine.Object.Instantiate(gameObject2, vector + new Vector3(20f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f));
+				UnityEngine.Object.Instantiate(airModule, spawnPosition + new Vector3(20f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f));
 			}
 			if (module.SpawnCount > module.groundLevelCount + 2 && module.SpawnCount < module.groundLevelCount + module.airLevelCount + 2)
 			{
-				UnityEngine.Object.Instantiate(gameObject2, vector, Quaternion.Euler(0f, 0f, 0f));
+				UnityEngine.Object.Instantiate(airModule, spawnPosition, Quaternion.Euler(0f, 0f, 0f));
 			}
 			if (module.SpawnCount == module.groundLevelCount + module.airLevelCount + 2)
 			{
-				UnityEngine.Object.Instantiate(original2, vector, Quaternion.Euler(0f, 0f, 0f));
+				UnityEngine.Object.Instantiate(airEndModule, spawnPosition, Quaternion.Euler(0f, 0f, 0f));
 				// Speed rises by 0.1 per completed cycle while below the cap.
 				if (Time.timeScale < module.MaxTimeScale)
 				{
