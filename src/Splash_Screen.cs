@@ -53,15 +53,15 @@ public class Splash_Screen : MonoBehaviour
 
 	public void OnGUI()
 	{
-		GUIStyle gUIStyle = this.MenuSkin.GetStyle("EmptyStyle");
+		GUIStyle emptyStyle = this.MenuSkin.GetStyle("EmptyStyle");
 		Rect rect = new Rect(0f, 0f, Screen.width, Screen.height);
 		// A full-screen window draws the overlay, and a full-screen button lets a tap skip
 		// straight to LoadMenu.
 		rect = GUI.Window(0, rect, delegate
 		{
 			this.Fade();
-		}, String.Empty, gUIStyle);
-		if (GUI.Button(rect, String.Empty, gUIStyle) && !this.FadeOutOnly)
+		}, String.Empty, emptyStyle);
+		if (GUI.Button(rect, String.Empty, emptyStyle) && !this.FadeOutOnly)
 		{
 			this.LoadMenu();
 		}
