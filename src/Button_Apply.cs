@@ -40,11 +40,11 @@ public class Button_Apply : MonoBehaviour
 			// currentState holds three two-digit slots: skin, bag and item. The default "010101"
 			// equips number 1 in each slot. At least six characters are needed for the reads
 			// below.
-			string tempStr = PlayerPrefs.GetString("currentState", "010101");
+			string state = PlayerPrefs.GetString("currentState", "010101");
 			
-			string t1 = string.Empty + tempStr[0] + tempStr[1];
-			string t2 = string.Empty + tempStr[2] + tempStr[3];
-			string t3 = string.Empty + tempStr[4] + tempStr[5];
+			string skinSlot = string.Empty + state[0] + state[1];
+			string bagSlot = string.Empty + state[2] + state[3];
+			string itemSlot = string.Empty + state[4] + state[5];
 			
 			if (ListOfItems.SelectedType == 1)
 			{
@@ -57,9 +57,9 @@ public class Button_Apply : MonoBehaviour
 				}
 				// Pads the id to two digits, e.g. 7 becomes "07" and 12 stays "12". Ids must stay
 				// within 1–99 to keep each slot two characters wide.
-				if (ListOfItems.SelectedItem < 10) t1 = "0" + ListOfItems.SelectedItem;
-				else t1 = string.Empty + ListOfItems.SelectedItem;
-				tempStr = t1 + t2 + t3;
+				if (ListOfItems.SelectedItem < 10) skinSlot = "0" + ListOfItems.SelectedItem;
+				else skinSlot = string.Empty + ListOfItems.SelectedItem;
+				state = skinSlot + bagSlot + itemSlot;
 			}
 			
 			if (ListOfItems.SelectedType == 2)
@@ -69,9 +69,9 @@ public class Button_Apply : MonoBehaviour
 					PlayerPrefs.SetInt("ItemBag" + ListOfItems.SelectedItem, 1);
 					PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - ListOfItems.currentPrice);
 				}
-				if (ListOfItems.SelectedItem < 10) t2 = "0" + ListOfItems.SelectedItem;
-				else t2 = string.Empty + ListOfItems.SelectedItem;
-				tempStr = t1 + t2 + t3;
+				if (ListOfItems.SelectedItem < 10) bagSlot = "0" + ListOfItems.SelectedItem;
+				else bagSlot = string.Empty + ListOfItems.SelectedItem;
+				state = skinSlot + bagSlot + itemSlot;
 			}
 			
 			if (ListOfItems.SelectedType == 3)
@@ -81,13 +81,13 @@ public class Button_Apply : MonoBehaviour
 					PlayerPrefs.SetInt("ItemItem" + ListOfItems.SelectedItem, 1);
 					PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - ListOfItems.currentPrice);
 				}
-				if (ListOfItems.SelectedItem < 10) t3 = "0" + ListOfItems.SelectedItem;
-				else t3 = string.Empty + ListOfItems.SelectedItem;
-				tempStr = t1 + t2 + t3;
+				if (ListOfItems.SelectedItem < 10) itemSlot = "0" + ListOfItems.SelectedItem;
+				else itemSlot = string.Empty + ListOfItems.SelectedItem;
+				state = skinSlot + bagSlot + itemSlot;
 			}
 			// The stored and cached copies are both updated, so the two stay in step.
-			PlayerPrefs.SetString("currentState", tempStr);
-			ListOfItems.currentState = tempStr;
+			PlayerPrefs.SetString("currentState", state);
+			ListOfItems.currentState = state;
 		}
 	}
 }

@@ -4,14 +4,14 @@ using UnityEngine;
 public partial class CheckPlayerName : MonoBehaviour
 {
 
-	private String StrText1;
-	private String StrText2;
+	private String typedName;
+	private String character;
 	private String finalString;
 	private int i;
 
 	public void Start()
 	{
-		this.StrText1 = enterYourName.UserName;
+		this.typedName = enterYourName.UserName;
 	}
 
 	public void Update()
@@ -20,7 +20,7 @@ public partial class CheckPlayerName : MonoBehaviour
 		// the check runs again.
 		if (this.finalString != enterYourName.UserName)
 		{
-			this.StrText1 = enterYourName.UserName;
+			this.typedName = enterYourName.UserName;
 			this.finalString = String.Empty;
 			this.CheckString();
 		}
@@ -32,12 +32,12 @@ public partial class CheckPlayerName : MonoBehaviour
 	/// </summary>
 	private void CheckString()
 	{
-		for (this.i = 0; this.i < this.StrText1.Length; this.i++)
+		for (this.i = 0; this.i < this.typedName.Length; this.i++)
 		{
-			this.StrText2 = this.StrText1.Substring(this.i, 1);
-			if (Char.IsLetterOrDigit(this.StrText1[this.i]) || this.StrText2 == " ")
+			this.character = this.typedName.Substring(this.i, 1);
+			if (Char.IsLetterOrDigit(this.typedName[this.i]) || this.character == " ")
 			{
-				this.finalString += this.StrText2;
+				this.finalString += this.character;
 			}
 		}
 		enterYourName.UserName = this.finalString;
