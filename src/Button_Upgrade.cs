@@ -3,7 +3,7 @@ public class Button_Upgrade : UnityEngine.MonoBehaviour
 {
 	public int UpgradeNumber = 1;
 	
-	private bool UpgradeUnocked;
+	private bool UpgradeUnlocked;
 	private bool UpgradeMaxed;
 	
 	public UnityEngine.GameObject LevelTxt;
@@ -18,7 +18,7 @@ public class Button_Upgrade : UnityEngine.MonoBehaviour
 		// destroyed here, so this choice holds until the scene reloads.
 		if (UnityEngine.PlayerPrefs.GetInt(("Upgrade" + UpgradeNumber)) > 0)
 		{
-			UpgradeUnocked = true;
+			UpgradeUnlocked = true;
 			UnityEngine.Object.Destroy(LockIcon, 0);
 		}
 		else
@@ -26,7 +26,7 @@ public class Button_Upgrade : UnityEngine.MonoBehaviour
 			UnityEngine.Object.Destroy(UpgradeIcon, 0);
 			UnityEngine.Object.Destroy(AvailableMarker, 0);
 		}
-		if (!UpgradeUnocked)
+		if (!UpgradeUnlocked)
 		{
 			renderer.material.mainTextureOffset = new UnityEngine.Vector2(0.75f, 1);
 		}
@@ -40,7 +40,7 @@ public class Button_Upgrade : UnityEngine.MonoBehaviour
 		}
 		// The next price sits at 2*(N-1)+level. For example, upgrade 2 at level 1 reads
 		// UpgradePrices[3], which is 1000. The marker goes when that price exceeds Coins.
-		if (UpgradeUnocked && (ListOfUpgrades.UpgradePrices[((2 * (UpgradeNumber - 1)) + UnityEngine.PlayerPrefs.GetInt(("Upgrade" + UpgradeNumber)))] > UnityEngine.PlayerPrefs.GetInt("Coins")))
+		if (UpgradeUnlocked && (ListOfUpgrades.UpgradePrices[((2 * (UpgradeNumber - 1)) + UnityEngine.PlayerPrefs.GetInt(("Upgrade" + UpgradeNumber)))] > UnityEngine.PlayerPrefs.GetInt("Coins")))
 		{
 			UnityEngine.Object.Destroy(AvailableMarker, 0);
 		}
@@ -56,7 +56,7 @@ public class Button_Upgrade : UnityEngine.MonoBehaviour
 
 	public virtual void OnMouseOver()
 	{
-		if (UpgradeUnocked && !UpgradeMaxed)
+		if (UpgradeUnlocked && !UpgradeMaxed)
 		{
 			renderer.material.mainTextureOffset = new UnityEngine.Vector2(0.125f, 1);
 		}
@@ -68,7 +68,7 @@ public class Button_Upgrade : UnityEngine.MonoBehaviour
 
 	public virtual void OnMouseExit()
 	{
-		if (UpgradeUnocked && !UpgradeMaxed)
+		if (UpgradeUnlocked && !UpgradeMaxed)
 		{
 			renderer.material.mainTextureOffset = new UnityEngine.Vector2(0, 1);
 		}
@@ -83,7 +83,7 @@ public class Button_Upgrade : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseDown()
 	{
-		if (UpgradeUnocked)
+		if (UpgradeUnlocked)
 		{
 			ListOfUpgrades.SelectedUpgrade = UpgradeNumber;
 		}
